@@ -76,8 +76,8 @@ public static class Program
 			if (o.GetComponent<Text>() is Text text) line += " \"" + text.text + "\"";
 			if (o.GetComponent<Animator>() is Animator die)
 				line += " face " + die.GetInteger("AnimState") + ", " + o.GetComponent<Renderer>().material.color;
-			if (o.GetComponent<Collider2D>() != null)
-				line += " touches " + string.Join(", ", Engine.Objects.Where(t => t != o && t.activeSelf && t.GetComponent<Collider2D>() != null && Engine.Touch(o, t)).Select(t => t.name));
+			var touched = Engine.Objects.Where(t => t != o && t.activeSelf && t.GetComponent<Collider2D>() != null && Engine.Touch(o, t)).Select(t => t.name);
+			if (o.GetComponent<Collider2D>() != null && touched.Any()) line += " touches " + string.Join(", ", touched);
 			Console.WriteLine(line);
 		}
 	}

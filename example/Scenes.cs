@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -11,10 +13,15 @@ public static class Scenes
 	const string YellowName = "YellowName", RedName = "RedName", ScoreYellow = "ScoreYellow",
 		ScoreRed = "ScoreRed", Difficulty = "Difficulty", BoardType = "BoardType";
 
-	public static void Boot() => Engine.Boot(
-		("Menu", Menu),
-		("Single", () => Players("Single")),
-		("Multi", () => Players("Multi")));
+	public static void Boot()
+	{
+		var scenes = new List<(string, Action)> { ("Menu", Menu), ("Single", () => Players("Single")), ("Multi", () => Players("Multi")) };
+		foreach (var mode in new[] { "Single", "Multi" })
+			foreach (int n in new[] { 7, 9 })
+				foreach (bool hard in new[] { false, true })
+					scenes.Add((mode + (hard ? "Hard" : "Easy") + n + "x" + n, () => Board(n, hard, mode == "Multi")));
+		Engine.Boot(scenes.ToArray());
+	}
 
 	static GameObject Obj(string name, float x = 0, float y = 0, string tag = "Untagged")
 	{
@@ -83,5 +90,114 @@ public static class Scenes
 		var keep = GameObject.Prefab("PermanentObj");
 		keep.AddComponent<DontDestroyOnLoad>();
 		Obj("Permanent").AddComponent<InstantiatePermanentObj>().newPer = keep;
+	}
+
+	/// <summary>
+	/// A board of n×n tiles, a spiral from the top left corner to the centre, with its special
+	/// squares, the two pawns on their bases, the die, the tap buttons and the end screen.
+	/// </summary>
+	static void Board(int n, bool hard, bool multi)
+	{
+		int last = n * n - 1;
+		var special = new Dictionary<int, string>();
+		void Put(string tag, params int[] tiles) { foreach (int i in tiles) special[i] = tag; }
+		// A teleport no later than last - 6, a freeze no earlier than tile 6; one teleport lands on
+		// a danger square.
+		if (n == 7)
+		{
+			Put("teleport", 5, 19, 31); Put("freeze", 16, 28, 40); Put("danger", 13, 25, 36);
+			if (hard) Put("danger", 8, 23, 33);
+		}
+		else
+		{
+			Put("teleport", 7, 30, 52, 68); Put("freeze", 20, 45, 62, 72); Put("danger", 17, 36, 65);
+			if (hard) Put("danger", 10, 26, 49, 57);
+		}
+
+		var path = new List<GameObject>();
+		var taken = new HashSet<(int, int)>();
+		for (int i = 0, x = 0, y = n - 1, dx = 1, dy = 0; i <= last; i++, x += dx, y += dy)
+		{
+			taken.Add((x, y));
+			if (x + dx < 0 || x + dx >= n || y + dy < 0 || y + dy >= n || taken.Contains((x + dx, y + dy)))
+				(dx, dy) = (dy, -dx);
+			var tile = Obj("Tile" + i, x, y, i == last ? "Finish" : dx > 0 ? "RightDir" : dx < 0 ? "LeftDir" : dy < 0 ? "DownDir" : "UpDir");
+			tile.AddComponent<Collider2D>();
+			path.Add(tile);
+			if (i == 0 || i > last - 6) continue;
+			string tag = special.GetValueOrDefault(i, "AudioTrigger");
+			Obj((tag == "AudioTrigger" ? "Step" : char.ToUpper(tag[0]) + tag.Substring(1)) + i, x, y, tag).AddComponent<Collider2D>();
+		}
+
+		var final = new[] { last - 5, last - 4, last - 3, last - 2, last - 1 };
+		var endGame = Shape("EndGame", n / 2, n / 2, false);
+		var yellowTap = Shape("YellowTap", n + 1, 1);
+		var redTap = Shape("RedTap", n + 1, 0, false);
+
+		var yellowBase = Shape("YellowBase", -2, n - 1);
+		var yellow = Shape("PlayerYellow", -2, n - 1).AddComponent<PlayerMoveYellow>();
+		yellow.gameObject.AddComponent<Collider2D>();
+		yellow.tiles = path;
+		yellow.startTile = path[0];
+		yellow.restartTile = yellowBase;
+		yellow.finalTileIndex = final;
+		yellow.audioStep = GameObject.Prefab("StepAudio");
+		yellow.dangerAudio = GameObject.Prefab("DangerAudio");
+		yellow.teleportAudio = GameObject.Prefab("TeleportAudio");
+		yellow.freezeAudio = GameObject.Prefab("FreezeAudio");
+		yellow.endGame = endGame;
+		yellow.showRedTapEve = redTap;
+		yellow.activateMultiplayer = multi;
+
+		var redBase = Shape("RedBase", -2, n - 3);
+		var red = Shape("PlayerRed", -2, n - 3).AddComponent<PlayerMoveRed>();
+		red.gameObject.AddComponent<Collider2D>();
+		red.tiles = path;
+		red.startTile = path[0];
+		red.restartTile = redBase;
+		red.finalTileIndex = final;
+		red.audioStep = yellow.audioStep;
+		red.dangerAudio = yellow.dangerAudio;
+		red.teleportAudio = yellow.teleportAudio;
+		red.freezeAudio = yellow.freezeAudio;
+		red.endGame = endGame;
+		red.showYellowTapEve = yellowTap;
+		red.hideRedTapEve = redTap;
+
+		var dice = Shape("Dice", n + 1, n - 1);
+		dice.AddComponent<Animator>();
+		dice.AddComponent<Rigidbody2D>();
+		dice.AddComponent<RollDices>().rollAudio = GameObject.Prefab("RollAudio");
+		foreach (var tap in new[] { yellowTap, redTap })
+		{
+			var events = tap.AddComponent<TapEvents>();
+			events.hideYellowTapEve = yellowTap;
+			events.hideRedTapEve = redTap;
+		}
+
+		var status = Label("ShowTextTop", n / 2, n + 1).gameObject.AddComponent<ShowTextGame>();
+		status.yellowLight = Shape("YellowLight", -1, n);
+		status.redLight = Shape("RedLight", n, n, false);
+		var names = Label("PlayerName1", 0, n).gameObject.AddComponent<StoreInfoGame>();
+		names.yellowName = YellowName;
+		names.redName = RedName;
+		Label("PlayerName2", n - 1, n);
+
+		var score = endGame.AddComponent<ScoreSinglePlayer>();
+		score.numScore = true;
+		score.yellowName = YellowName;
+		score.redName = RedName;
+		score.scoreName1 = ScoreYellow;
+		score.scoreName2 = ScoreRed;
+		Buttons(endGame);
+		Label("Name1Won", n / 2, n / 2 + 1);
+		Label("NamePlayer1", n / 2 - 1, n / 2);
+		Label("NamePlayer2", n / 2 + 1, n / 2);
+		Label("ScoreYou", n / 2 - 1, n / 2 - 1);
+		Label("ScoreAndroid", n / 2 + 1, n / 2 - 1);
+
+		var gameMenu = Shape("GameMenu", n + 1, -1);
+		gameMenu.AddComponent<MenuTapEvent>();
+		Buttons(gameMenu);
 	}
 }

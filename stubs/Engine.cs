@@ -54,8 +54,7 @@ namespace UnityEngine
 		{
 			time += FrameTime * Time.timeScale;
 			if (pending >= 0) Load();
-			for (List<MonoBehaviour> fresh; (fresh = Behaviours().Where(b => !b.started).ToList()).Count > 0;)
-				fresh.ForEach(StartOnce);
+			StartNew();
 			Triggers();
 			foreach (var b in Behaviours())
 			{
@@ -66,6 +65,14 @@ namespace UnityEngine
 			foreach (var r in routines.ToList())
 				if (r.owner.gameObject.alive && r.owner.gameObject.active && time + 1e-6 >= r.until && !Step(r))
 					routines.Remove(r);
+			// What a routine showed has started before the next tap can reach it.
+			StartNew();
+		}
+
+		static void StartNew()
+		{
+			for (List<MonoBehaviour> fresh; (fresh = Behaviours().Where(b => !b.started).ToList()).Count > 0;)
+				fresh.ForEach(StartOnce);
 		}
 
 		internal static void LoadScene(int index) => pending = index;
@@ -98,11 +105,13 @@ namespace UnityEngine
 		static void Triggers()
 		{
 			var bodies = live.Where(o => o.active && o.GetComponent<Collider2D>() != null).ToList();
+			var scripted = bodies.Select(o => o.HasScripts).ToList();
 			var now = new HashSet<(GameObject, GameObject)>();
+			// Only pairs with a script in them have anyone to tell.
 			for (int i = 0; i < bodies.Count; i++)
-				for (int j = i + 1; j < bodies.Count; j++)
-					if ((bodies[i].HasScripts || bodies[j].HasScripts) && Touch(bodies[i], bodies[j]))
-						now.Add((bodies[i], bodies[j]));
+				for (int j = 0; scripted[i] && j < bodies.Count; j++)
+					if (j != i && !(scripted[j] && j < i) && Touch(bodies[i], bodies[j]))
+						now.Add(i < j ? (bodies[i], bodies[j]) : (bodies[j], bodies[i]));
 			var was = touching;
 			touching = now;
 			foreach (var (a, b) in now.Where(p => !was.Contains(p)).ToList()) Meet(a, b, "OnTriggerEnter2D");
