@@ -129,38 +129,14 @@ public static class Scenes
 			Obj((tag == "AudioTrigger" ? "Step" : char.ToUpper(tag[0]) + tag.Substring(1)) + i, x, y, tag).AddComponent<Collider2D>();
 		}
 
-		var final = new[] { last - 5, last - 4, last - 3, last - 2, last - 1 };
 		var endGame = Shape("EndGame", n / 2, n / 2, false);
 		var yellowTap = Shape("YellowTap", n + 1, 1);
 		var redTap = Shape("RedTap", n + 1, 0, false);
 
-		var yellowBase = Shape("YellowBase", -2, n - 1);
-		var yellow = Shape("PlayerYellow", -2, n - 1).AddComponent<PlayerMoveYellow>();
-		yellow.gameObject.AddComponent<Collider2D>();
-		yellow.tiles = path;
-		yellow.startTile = path[0];
-		yellow.restartTile = yellowBase;
-		yellow.finalTileIndex = final;
-		yellow.audioStep = GameObject.Prefab("StepAudio");
-		yellow.dangerAudio = GameObject.Prefab("DangerAudio");
-		yellow.teleportAudio = GameObject.Prefab("TeleportAudio");
-		yellow.freezeAudio = GameObject.Prefab("FreezeAudio");
-		yellow.endGame = endGame;
+		var yellow = Pawn<PlayerMoveYellow>("PlayerYellow", Shape("YellowBase", -2, n - 1), path, endGame);
 		yellow.showRedTapEve = redTap;
 		yellow.activateMultiplayer = multi;
-
-		var redBase = Shape("RedBase", -2, n - 3);
-		var red = Shape("PlayerRed", -2, n - 3).AddComponent<PlayerMoveRed>();
-		red.gameObject.AddComponent<Collider2D>();
-		red.tiles = path;
-		red.startTile = path[0];
-		red.restartTile = redBase;
-		red.finalTileIndex = final;
-		red.audioStep = yellow.audioStep;
-		red.dangerAudio = yellow.dangerAudio;
-		red.teleportAudio = yellow.teleportAudio;
-		red.freezeAudio = yellow.freezeAudio;
-		red.endGame = endGame;
+		var red = Pawn<PlayerMoveRed>("PlayerRed", Shape("RedBase", -2, n - 3), path, endGame);
 		red.showYellowTapEve = yellowTap;
 		red.hideRedTapEve = redTap;
 
@@ -199,5 +175,27 @@ public static class Scenes
 		var gameMenu = Shape("GameMenu", n + 1, -1);
 		gameMenu.AddComponent<MenuTapEvent>();
 		Buttons(gameMenu);
+	}
+
+	/// <summary>
+	/// A pawn on its base, with what both pawns' inspectors hold alike: the path, the five tiles
+	/// before the last, the sounds and the end screen.
+	/// </summary>
+	static T Pawn<T>(string name, GameObject home, List<GameObject> path, GameObject endGame) where T : MonoBehaviour, new()
+	{
+		var pawn = Shape(name, home.transform.position.x, home.transform.position.y);
+		pawn.AddComponent<Collider2D>();
+		dynamic move = pawn.AddComponent<T>();
+		int last = path.Count - 1;
+		move.tiles = path;
+		move.startTile = path[0];
+		move.restartTile = home;
+		move.finalTileIndex = new[] { last - 5, last - 4, last - 3, last - 2, last - 1 };
+		move.audioStep = GameObject.Prefab("StepAudio");
+		move.dangerAudio = GameObject.Prefab("DangerAudio");
+		move.teleportAudio = GameObject.Prefab("TeleportAudio");
+		move.freezeAudio = GameObject.Prefab("FreezeAudio");
+		move.endGame = endGame;
+		return (T)move;
 	}
 }
