@@ -59,9 +59,10 @@ namespace UnityEngine
 			set
 			{
 				if (shown == value) return;
-				if (gameObject.alive && gameObject.active && !Engine.building) Engine.Visible(gameObject, false);
+				bool seen = gameObject.alive && gameObject.active && !Engine.building;
+				if (seen) Engine.Visible(gameObject, false);
 				shown = value;
-				if (gameObject.alive && gameObject.active && !Engine.building) Engine.Visible(gameObject, true);
+				if (seen) Engine.Visible(gameObject, true);
 			}
 		}
 	}

@@ -4,6 +4,14 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
+	static void SaveNamesAndScores()
+	{
+		PlayerPrefs.SetString("YellowName", "Ana");
+		PlayerPrefs.SetString("RedName", "Bob");
+		PlayerPrefs.SetInt("ScoreYellow", 3);
+		PlayerPrefs.SetInt("ScoreRed", 1);
+	}
+
 	[Fact]
 	public void LoadingAScreenUnpausesAndKeepsThePermanentObject()
 	{
@@ -71,10 +79,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void SavedNamesAndScoresShowAndSingleAlwaysPlaysAndroid()
 	{
-		PlayerPrefs.SetString("YellowName", "Ana");
-		PlayerPrefs.SetString("RedName", "Bob");
-		PlayerPrefs.SetInt("ScoreYellow", 3);
-		PlayerPrefs.SetInt("ScoreRed", 1);
+		SaveNamesAndScores();
 		Do("click Menu LoadLevels Single");
 		Assert.Equal("Ana", TextOf("Player1Name"));
 		Assert.Equal("Android", TextOf("Player2Name"));
@@ -86,9 +91,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void ResetClearsNamesAndScores()
 	{
-		PlayerPrefs.SetString("YellowName", "Ana");
-		PlayerPrefs.SetString("RedName", "Bob");
-		PlayerPrefs.SetInt("ScoreYellow", 3);
+		SaveNamesAndScores();
 		Do("click Menu LoadLevels Multi", "click Menu ShowResetConfirm ResetPanel", "click Players ResetScore ResetPanel");
 		Assert.False(Shown("ResetPanel"));
 		Do("click Menu LoadLevels Multi");
