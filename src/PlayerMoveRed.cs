@@ -223,7 +223,7 @@ public class PlayerMoveRed : MonoBehaviour {
 	
 	/// <summary>
 	/// Moves along one axis only, keeping the other coordinate, using the direction set by the last
-	/// direction trigger; with no direction set yet, only the index changes.
+	/// direction trigger or BackJump; with no direction set yet, only the index changes.
 	/// </summary>
 	private void Jump()
 	{
@@ -270,6 +270,14 @@ public class PlayerMoveRed : MonoBehaviour {
 		{
 			transform.position = new Vector2 (transform.position.x, t.transform.position.y);
 		}
+
+		// Stepping back past a corner would keep the direction of the segment after it: take the
+		// direction from this tile to the next, so the next Jump moves along the right axis.
+		Vector3 next = tiles[tilesCurrentIndex + 1].transform.position;
+		changeDirRight = next.x > t.transform.position.x;
+		changeDirLeft = next.x < t.transform.position.x;
+		changeDirUp = next.y > t.transform.position.y;
+		changeDirDown = next.y < t.transform.position.y;
 
 		isJumping = false;
 

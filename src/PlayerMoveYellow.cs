@@ -244,6 +244,13 @@ if(changeDirUp || changeDirDown ==true){
 		transform.position = new Vector2(transform.position.x, tile.transform.position.y);
 	 }
 
+	// Stepping back past a corner would keep the direction of the segment after it: take the
+	// direction from this tile to the next, so the next Jump moves along the right axis.
+	Vector3 next = tiles[tilesCurrentIndex + 1].transform.position;
+	changeDirRight = next.x > tile.transform.position.x;
+	changeDirLeft = next.x < tile.transform.position.x;
+	changeDirUp = next.y > tile.transform.position.y;
+	changeDirDown = next.y < tile.transform.position.y;
 
 		isJumping = false;
 

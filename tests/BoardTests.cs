@@ -118,6 +118,24 @@ public class BoardTests : GameTest
 		Assert.Equal("Tile2", At("PlayerYellow"));
 	}
 
+	[Theory]
+	[InlineData("YellowTap", "PlayerYellow")]
+	[InlineData("RedTap", "PlayerRed")]
+	public void AFreezeBackPastACornerLeavesThePawnWalking(string tap, string pawn)
+	{
+		Play("Multi");
+		// Only the tiles where the path turns keep their direction, so none behind a corner sets it again.
+		string previous = null;
+		foreach (var tile in Engine.Objects.Where(o => o.name.StartsWith("Tile")).ToList())
+			if (tile.tag == previous) tile.tag = "Untagged"; else previous = tile.tag;
+		foreach (int pips in new[] { 5, 5, 2 })
+		{
+			Roll("YellowTap", tap == "YellowTap" ? pips : 1);
+			Roll("RedTap", tap == "RedTap" ? pips : 1);
+		}
+		Assert.Equal("Tile12", At(pawn));
+	}
+
 	[Fact]
 	public void ATeleportOntoDangerStillEndsAtTheBase()
 	{
