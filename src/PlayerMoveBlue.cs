@@ -56,15 +56,15 @@ public class PlayerMoveBlue : MonoBehaviour
 	/// </summary>
 	public void StartMovingPlayer(){
     
-    zaruri = rollDiceBlue.myZar;
-    print(zaruri);
-
 
     // Guard against starting a second walk while one is running; every branch that starts no
-    // coroutine clears the flag again.
+    // coroutine clears the flag again, and the walk clears it when it ends.
     if (!isJumping) {
 		   //Setting our boolean to true, if not possible to another jump during the current jump.
 		   isJumping = true;
+		   zaruri = rollDiceBlue.myZar;
+		   copieMyZar = zaruri;
+		   print(zaruri);
             
            //This is for the start point
            if (tilesCurrentIndex == 0 && zaruri == 6) {
@@ -92,22 +92,22 @@ public class PlayerMoveBlue : MonoBehaviour
 
 	/// <summary>
 	/// Steps once per pip, 0.4 s apart, so a roll of 4 takes 1.6 s before the pause and turn
-	/// handoff.
+	/// handoff; the walk stops at the last tile, and a six keeps the turn.
 	/// </summary>
 	IEnumerator StartMoving(){
 
-		for (var i = 0; i < zaruri; i++) {
+		for (var i = 0; i < zaruri && tilesCurrentIndex < tiles.Count - 1; i++) {
 			yield return new WaitForSeconds (.4f);
 			Jump ();
 		  
 		}
 
 		yield return new WaitForSeconds (1f);
+
+		if (copieMyZar < 6) {
 			hideDiceBlue.GetComponent<Renderer>().enabled = false;
 					showDiceYellow.GetComponent<Renderer>().enabled  = true;
 				   startYellowDiceTouch.SetActive(true);
-
-		if (zaruri < 6) {
 			print ("E randul jucatorului Alb");
 		}else{
 			print("mai da odata");
@@ -122,6 +122,7 @@ public class PlayerMoveBlue : MonoBehaviour
 			tilesCurrentIndex = 0;
 			
 	}
+		isJumping = false;
 
 	}
 
@@ -133,8 +134,7 @@ public class PlayerMoveBlue : MonoBehaviour
 
 	tilesCurrentIndex++;
 
-	// Throws if the walk runs past the last entry in tiles; the list must be longer than any
-	// reachable index.
+	// Throws past the last entry in tiles, so StartMoving ends the walk there.
 	GameObject tile = tiles[tilesCurrentIndex];
 
 	if(changeDirUp == true){
@@ -153,8 +153,6 @@ public class PlayerMoveBlue : MonoBehaviour
 		transform.position = new Vector3(transform.position.x, tile.transform.position.y, transform.position.z);
 	 }
 
-
-		isJumping = false;
 }
 
 	/// <summary>

@@ -48,12 +48,13 @@ public class PlayerNegruMove : MonoBehaviour
 	/// Reads the shared die value; both pawns using it take whatever was rolled last.
 	/// </summary>
 	public void StartMovingPlayer(){
-zaruri = myDice.myZar;
 
 
     if (!isJumping) {
 		   //Setting our boolean to true, if not possible to another jump during the current jump.
 		   isJumping = true;
+		   zaruri = myDice.myZar;
+		   copieMyZar = zaruri;
             
            //This is for the start point
            if (tilesCurrentIndex == 0 && zaruri == 6) {
@@ -83,14 +84,14 @@ zaruri = myDice.myZar;
 	/// </summary>
 	IEnumerator StartMoving(){
 
-		for (var i = 0; i < zaruri; i++) {
+		for (var i = 0; i < zaruri && tilesCurrentIndex < tiles.Count - 1; i++) {
 			yield return new WaitForSeconds (.4f);
 			Jump ();
 		  
 		}
 
 		yield return new WaitForSeconds (1f);
-		 if (zaruri < 6) {
+		 if (copieMyZar < 6) {
 			print ("E randul jucatorului Alb");
 		}else{
 			print("mai da odata");
@@ -104,6 +105,7 @@ zaruri = myDice.myZar;
 			tilesCurrentIndex = 0;
 			
 	}
+		isJumping = false;
 
 	}
 
@@ -132,8 +134,6 @@ zaruri = myDice.myZar;
 		transform.position = new Vector3(transform.position.x, tile.transform.position.y, transform.position.z);
 	 }
 
-
-		isJumping = false;
 		
 }
 
