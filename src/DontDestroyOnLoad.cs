@@ -30,9 +30,14 @@ public class DontDestroyOnLoad : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// take is found once in Start; after a scene load destroys it this access fails.
-		copyYellowName = take.yellowName;
-		copyRedName = take.redName;
+		// take is found again once a scene load has destroyed it; a screen without one copies
+		// nothing.
+		if (take == null)
+			take = FindObjectOfType (typeof (TouchImputsPlayers)) as TouchImputsPlayers;
+		if (take != null) {
+			copyYellowName = take.yellowName;
+			copyRedName = take.redName;
+		}
 	
 	}
 }

@@ -199,6 +199,8 @@ public class TouchImputsPlayers : MonoBehaviour {
 
 		
 		playerName1.text = " ";
+		scorePlayer1.text = "0";
+		scorePlayer2.text = "0";
 
 		resetTab.SetActive(false);
 	
