@@ -42,15 +42,18 @@ public class BoardTests : GameTest
 	static string At(string pawn) =>
 		Engine.Objects.First(o => (o.name.StartsWith("Tile") || o.name.EndsWith("Base")) && Engine.Touch(o, GameObject.Find(pawn))).name;
 
-	/// <summary>Walks one colour to Tile43 (last - 5 on 7x7) past the special squares; the other rolls ones.</summary>
-	static void ReachTile43(string tap)
+	/// <summary>Rounds in which one colour rolls the given pips and the other rolls ones.</summary>
+	static void Rounds(string tap, params int[] rolls)
 	{
-		foreach (int pips in new[] { 6, 6, 6, 6, 6, 4, 5, 4 })
+		foreach (int pips in rolls)
 		{
 			Roll("YellowTap", tap == "YellowTap" ? pips : 1);
 			Roll("RedTap", tap == "RedTap" ? pips : 1);
 		}
 	}
+
+	/// <summary>Walks one colour to Tile43 (last - 5 on 7x7) past the special squares; the other rolls ones.</summary>
+	static void ReachTile43(string tap) => Rounds(tap, 6, 6, 6, 6, 6, 4, 5, 4);
 
 	[Fact]
 	public void StartLoadsTheSavedBoardWithTheNames()
@@ -128,11 +131,7 @@ public class BoardTests : GameTest
 		string previous = null;
 		foreach (var tile in Engine.Objects.Where(o => o.name.StartsWith("Tile")).ToList())
 			if (tile.tag == previous) tile.tag = "Untagged"; else previous = tile.tag;
-		foreach (int pips in new[] { 5, 5, 2 })
-		{
-			Roll("YellowTap", tap == "YellowTap" ? pips : 1);
-			Roll("RedTap", tap == "RedTap" ? pips : 1);
-		}
+		Rounds(tap, 5, 5, 2);
 		Assert.Equal("Tile12", At(pawn));
 	}
 
