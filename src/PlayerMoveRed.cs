@@ -286,10 +286,10 @@ public class PlayerMoveRed : MonoBehaviour {
 	private void OnTriggerEnter2D(Collider2D other)
 	{
 
-		GameObject other2 = other.gameObject;
+		GameObject tile = other.gameObject;
 
 		// Direction tags are exclusive: each clears the other three.
-		if(other2.tag == "RightDir")
+		if(tile.tag == "RightDir")
 		{
 			changeDirRight = true;
 			changeDirDown = false;
@@ -297,7 +297,7 @@ public class PlayerMoveRed : MonoBehaviour {
 			changeDirUp = false;
 		}
 
-		if(other2.tag == "DownDir")
+		if(tile.tag == "DownDir")
 		{
 			changeDirDown = true;
 			changeDirRight = false;
@@ -306,7 +306,7 @@ public class PlayerMoveRed : MonoBehaviour {
 		}
 
 
-		if(other2.tag == "LeftDir")
+		if(tile.tag == "LeftDir")
 		{	
 			changeDirLeft = true;
 			changeDirRight = false;
@@ -314,7 +314,7 @@ public class PlayerMoveRed : MonoBehaviour {
 			changeDirUp = false;
 		}
 
-		if(other2.tag == "UpDir")
+		if(tile.tag == "UpDir")
 		{
 			changeDirUp = true;
 			changeDirRight = false;
@@ -322,35 +322,35 @@ public class PlayerMoveRed : MonoBehaviour {
 			changeDirLeft = false;
 		}
 		
-		if(other2.tag == "AudioTrigger")
+		if(tile.tag == "AudioTrigger")
 		{
 			Instantiate(audioStep);
 		}
 
 		// Effect flags stay true only while the token overlaps that tile; OnTriggerExit2D clears
 		// them when it moves on.
-		if(other2.tag == "danger")
+		if(tile.tag == "danger")
 		{
 
 			activeDanger = true;
 
 		}
 		
-		if(other2.tag == "teleport")
+		if(tile.tag == "teleport")
 		{
 
 			bonusTeleport = true;
 
 		}
 
-		if(other2.tag == "freeze")
+		if(tile.tag == "freeze")
 		{
 
 			freeze = true;
 
 		}
 
-		if(other2.tag == "Finish")
+		if(tile.tag == "Finish")
 		{
 			endGame.SetActive(true);
 			// Pauses the game; TouchImputs sets timeScale back to 1 before loading any scene.
@@ -364,23 +364,23 @@ public class PlayerMoveRed : MonoBehaviour {
 
 	private void OnTriggerExit2D(Collider2D other)
 	{
-		GameObject other2 = other.gameObject;
+		GameObject tile = other.gameObject;
 		
-		if(other2.tag == "danger")
+		if(tile.tag == "danger")
 		{
 			
 			activeDanger = false;
 
 		}
 		
-		if(other2.tag == "freeze")
+		if(tile.tag == "freeze")
 		{
 			
 			freeze = false;
 			
 		}
 		
-		if(other2.tag == "teleport")
+		if(tile.tag == "teleport")
 		{
 			
 			bonusTeleport = false;

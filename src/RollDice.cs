@@ -18,7 +18,7 @@ public class RollDice : MonoBehaviour {
 
 	public GameObject stopYellowDiceTouch;
 	
-	private Renderer renn;
+	private Renderer render;
 
 
 	public bool changeDiceColor;
@@ -35,7 +35,7 @@ public class RollDice : MonoBehaviour {
 
 		movePlayerYellow = FindObjectOfType(typeof (PlayerMoveYellow)) as PlayerMoveYellow;
 
-		renn = gameObject.GetComponent<Renderer>();
+		render = gameObject.GetComponent<Renderer>();
 	
 	}
 	
@@ -73,7 +73,7 @@ public class RollDice : MonoBehaviour {
 		if(changeDiceColor)
 		{
 			print ("culoare galbena");
-			renn.material.color = Color.yellow;
+			render.material.color = Color.yellow;
 		}
 
 	}

@@ -7,8 +7,8 @@ using UnityEngine.UI;
 /// </summary>
 public class ScoreSinglePlayer : MonoBehaviour {
 
-	private PlayerMoveRed scoreFinishRed;
-	private PlayerMoveYellow scoreFinishYellow;
+	private PlayerMoveRed playerMoveRed;
+	private PlayerMoveYellow playerMoveYellow;
 
 	public string yellowName;
 	public string redName;
@@ -39,8 +39,8 @@ public class ScoreSinglePlayer : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		scoreFinishRed = FindObjectOfType(typeof (PlayerMoveRed)) as PlayerMoveRed;
-		scoreFinishYellow = FindObjectOfType(typeof (PlayerMoveYellow)) as PlayerMoveYellow;
+		playerMoveRed = FindObjectOfType(typeof (PlayerMoveRed)) as PlayerMoveRed;
+		playerMoveYellow = FindObjectOfType(typeof (PlayerMoveYellow)) as PlayerMoveYellow;
 
 		GameObject textScore1 = GameObject.Find("ScoreYou");
 		yellowScore = textScore1.GetComponent<Text>();
@@ -68,9 +68,9 @@ public class ScoreSinglePlayer : MonoBehaviour {
 		won2 = PlayerPrefs.GetString(redName);
 		
 		// Yellow is checked first, so if both finish flags were set yellow would be named.
-		if (numScore && scoreFinishYellow.finishYellow) {
+		if (numScore && playerMoveYellow.finishYellow) {
 			name1Won.text = won1 + " Won!";
-		} else if(numScore && scoreFinishRed.finishPlay) {
+		} else if(numScore && playerMoveRed.finishPlay) {
 			name1Won.text = won2 + " Won!";  
 		}
 
@@ -84,7 +84,7 @@ public class ScoreSinglePlayer : MonoBehaviour {
 
 		// Runs every frame; clearing numScore after the first increment keeps the win from being
 		// counted more than once.
-		if(numScore && scoreFinishYellow.finishYellow)
+		if(numScore && playerMoveYellow.finishYellow)
 		{
 
 			scoreYellow++;
@@ -97,7 +97,7 @@ public class ScoreSinglePlayer : MonoBehaviour {
 			numScore = false;
 		}
 
-		if(numScore && scoreFinishRed.finishPlay)
+		if(numScore && playerMoveRed.finishPlay)
 		{
 			
 			scoreRed++;

@@ -24,8 +24,8 @@ public class ShowTextGame : MonoBehaviour {
 
 		namesInfo = FindObjectOfType (typeof (StoreInfoGame)) as StoreInfoGame;
 
-		GameObject Text = GameObject.Find("ShowTextTop");
-		stringText = Text.GetComponent<Text>();
+		GameObject textObject = GameObject.Find("ShowTextTop");
+		stringText = textObject.GetComponent<Text>();
 
 		// The saved key name comes from StoreInfoGame; an unknown key gives an empty name.
 		startFirstName = PlayerPrefs.GetString(namesInfo.yellowName);

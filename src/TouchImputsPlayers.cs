@@ -48,8 +48,8 @@ public class TouchImputsPlayers : MonoBehaviour {
 	void Start () {
 
 		//Actual Board 
-		GameObject Text8 = GameObject.Find("LevelsPlaySettings");
-		displaySettings = Text8.GetComponent<Text>();
+		GameObject textObject = GameObject.Find("LevelsPlaySettings");
+		displaySettings = textObject.GetComponent<Text>();
 
 		levelDiff = PlayerPrefs.GetString(setDifficulty);
 		typeBoard = PlayerPrefs.GetString(setBoardType);
@@ -94,8 +94,8 @@ public class TouchImputsPlayers : MonoBehaviour {
 
 		}
 
-		GameObject Playe1 = GameObject.Find("PlayerName1");
-		playerName1 = Playe1.GetComponent<Text>();
+		GameObject Player1 = GameObject.Find("PlayerName1");
+		playerName1 = Player1.GetComponent<Text>();
 
 		GameObject Player2 = GameObject.Find("PlayerName2");
 		playerName2 = Player2.GetComponent<Text>();
