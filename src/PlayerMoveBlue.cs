@@ -82,8 +82,8 @@ public class PlayerMoveBlue : MonoBehaviour
 		   else{
 		       print("Negrule Nu ai dat numarul 6");
 			   	startYellowDiceTouch.SetActive(true);
-                 	hideDiceBlue.GetComponent<Renderer>().enabled = false;
-					showDiceYellow.GetComponent<Renderer>().enabled  = true;
+                 	hideDiceBlue.enabled = false;
+					showDiceYellow.enabled  = true;
 			   isJumping = false;
 		   }
 		}
@@ -105,8 +105,8 @@ public class PlayerMoveBlue : MonoBehaviour
 		yield return new WaitForSeconds (1f);
 
 		if (copieMyZar < 6) {
-			hideDiceBlue.GetComponent<Renderer>().enabled = false;
-					showDiceYellow.GetComponent<Renderer>().enabled  = true;
+			hideDiceBlue.enabled = false;
+					showDiceYellow.enabled  = true;
 				   startYellowDiceTouch.SetActive(true);
 			print ("E randul jucatorului Alb");
 		}else{

@@ -54,12 +54,12 @@ public class ScoreSinglePlayer : MonoBehaviour {
 		GameObject textPlayer1 = GameObject.Find("NamePlayer1");
 		namePlayer1 = textPlayer1.GetComponent<Text>();
 		name1 = PlayerPrefs.GetString(yellowName);
-		namePlayer1.text = name1.ToString();
+		namePlayer1.text = name1;
 
 		GameObject textPlayer2 = GameObject.Find("NamePlayer2");
 		namePlayer2 = textPlayer2.GetComponent<Text>();
 		name2 = PlayerPrefs.GetString(redName);
-		namePlayer2.text = name2.ToString();
+		namePlayer2.text = name2;
 
 
 		GameObject player1Won = GameObject.Find("Name1Won");

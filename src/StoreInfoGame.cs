@@ -28,10 +28,10 @@ public class StoreInfoGame : MonoBehaviour {
 		// Read in Start, so other scripts that use playerYellowName in their own Start may still
 		// see it empty.
 		playerYellowName = PlayerPrefs.GetString(yellowName);
-		getPlayerYellowName.text = playerYellowName.ToString();
+		getPlayerYellowName.text = playerYellowName;
 
 		playerRedName = PlayerPrefs.GetString(redName);
-		getPlayerRedName.text = playerRedName.ToString();
+		getPlayerRedName.text = playerRedName;
 
 	
 	}
