@@ -67,8 +67,7 @@ public class PlayerMoveYellow : MonoBehaviour
 					startTile.transform.position.y);
 
 
-			   	// Started by name so it can be stopped by name; the method must keep this exact
-			   	// name.
+			   	// Started by name, so the method must keep this exact name.
 			   	StartCoroutine ("StartMoving");
     	 	   
            }
@@ -219,7 +218,7 @@ public class PlayerMoveYellow : MonoBehaviour
 
 	}
 
-	// bonus step
+	// freeze step back
 		void BackJump(){
 
 	// Index goes down; throws if a freeze steps back past the first tile.
@@ -235,7 +234,7 @@ public class PlayerMoveYellow : MonoBehaviour
 		transform.position = new Vector2(tile.transform.position.x, transform.position.y);
 	 }
 
-// This second block runs after the freeze block and may overwrite its move with the swapped axis.
+// This second block then also aligns the cross axis, so after both the pawn sits on the tile.
 if(changeDirUp || changeDirDown ==true){
 		transform.position = new Vector2(tile.transform.position.x, transform.position.y);
 	 }
